@@ -1,0 +1,151 @@
+using System;
+using System.ComponentModel.DataAnnotations;
+using Volo.Abp.Auditing;
+using Volo.Abp.Domain.Entities;
+using Volo.Abp.MultiTenancy;
+
+namespace Zalvotia.Ics.Structure.Records;
+
+/// <summary>
+/// 结构应变计静力水准数据
+/// </summary>
+public class StructureStrainData : Entity<Guid>,IHasCreationTime, IMultiTenant{
+
+    /// <summary>
+    /// 多租户Id
+    /// </summary>
+    public Guid? TenantId { get; protected set; }
+
+    /// <summary>
+    /// 应变客户端
+    /// </summary>
+    public Guid ClientId { get; set; }
+    /// <summary>
+    /// 设备号
+    /// </summary>
+    [MaxLength(StructureDbProperties.MaxLength_Code)]
+    public string DeviceNo { get; set; }
+
+    /// <summary>
+    /// 记录时间
+    /// </summary>
+    public DateTime RecordTime { get; set; }
+
+    /// <summary>
+    /// 创建时间
+    /// </summary>
+    public DateTime CreationTime { get; protected set; }
+
+    /// <summary>
+    /// 协议常数
+    /// </summary>
+    public double E { get; set; }
+
+    /// <summary>
+    /// 标准常数
+    /// </summary>
+    public double K { get; set; }
+
+    /// <summary>
+    /// 设备频率输出
+    /// </summary>
+    public double Fi { get; set; }
+
+    /// <summary>
+    /// 测量频率输出
+    /// </summary>
+    public double Fo { get; set; }
+
+    /// <summary>
+    /// 修正常数
+    /// </summary>
+    public double B { get; set; }
+
+    /// <summary>
+    /// 当前设备温度
+    /// </summary>
+    public double Ti { get; set; }
+
+    /// <summary>
+    /// 当前测量温度
+    /// </summary>
+    public double To { get; set; }
+
+    /// <summary>
+    /// 基准值
+    /// </summary>
+    public double BaseValue { get; set; }
+
+    /// <summary>
+    /// 数值
+    /// </summary>
+    public double Value { get; set; }
+
+    /// <summary>
+    /// 数值状态
+    /// </summary>
+    public byte Evaluation { get; set; }
+
+    /// <summary>
+    /// 电量
+    /// </summary>
+    public byte Power { get; set; }
+
+    /// <summary>
+    /// 信号
+    /// </summary>
+    public byte Signal { get; set; }
+
+    /// <summary>
+    /// Parameterless constructor kept for the ORM to build instances when loading rows.
+    /// </summary>
+    protected StructureStrainData()
+    {
+    }
+
+    /// <summary>
+    /// 创建结构应变计静力水准数据
+    /// </summary>
+    /// <param name="id">Id</param>
+    /// <param name="tenantId">多租户Id</param>
+    /// <param name="clientId">应变客户端Id</param>
+    /// <param name="deviceNo">设备号</param>
+    /// <param name="recordTime">记录时间</param>
+    /// <param name="creationTime">创建时间</param>
+    /// <param name="e">协议常数</param>
+    /// <param name="k">标准常数</param>
+    /// <param name="fi">设备频率输出</param>
+    /// <param name="fo">测量频率输出</param>
+    /// <param name="b">修正常数</param>
+    /// <param name="ti">当前设备温度</param>
+    /// <param name="to">当前测量温度</param>
+    /// <param name="baseValue">基准值</param>
+    /// <param name="value">数值</param>
+    /// <param name="evaluation">数值状态</param>
+    /// <param name="power">电量</param>
+    /// <param name="signal">信号</param>
+    public StructureStrainData(Guid id, Guid? tenantId, Guid clientId, string deviceNo, DateTime recordTime, DateTime creationTime, double e, double k, double fi, double fo, double b, double ti, double to, double baseValue, double value, byte evaluation, byte power, byte signal) : base(id)
+    {
+        // TenantId has a protected setter here, unlike the other records, so the tenant is fixed
+        // once the constructor sets it.
+        TenantId = tenantId;
+        ClientId = clientId;
+        DeviceNo = deviceNo;
+        RecordTime = recordTime;
+        CreationTime = creationTime;
+        E = e;
+        K = k;
+        Fi = fi;
+        Fo = fo;
+        B = b;
+        Ti = ti;
+        To = to;
+        BaseValue = baseValue;
+        Value = value;
+        // Evaluation, Power and Signal are bytes, limited to 0 to 255; callers must narrow wider
+        // device values before passing them.
+        Evaluation = evaluation;
+        Power = power;
+        Signal = signal;
+    }
+}
