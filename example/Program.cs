@@ -85,7 +85,7 @@ public static class Program
             var storedInfo = await services.GetRequiredService<IRepository<StructureInfo, Guid>>().GetAsync(info.Id);
             Console.WriteLine($"Structure: {storedInfo.Name} ({storedInfo.Description})");
             var storedClient = await services.GetRequiredService<IRepository<StructureClient, Guid>>().GetAsync(client.Id);
-            Console.WriteLine($"Receiver: {storedClient.Code} {storedClient.Name} of structure {storedClient.InfoId == info.Id}");
+            Console.WriteLine($"Receiver: {storedClient.Code} {storedClient.Name} ({storedClient.Description})");
             var nodeRepository = services.GetRequiredService<IStructureNodeRepository>();
             foreach (var node in nodes)
             {
@@ -102,7 +102,7 @@ public static class Program
             Console.WriteLine($"Gauge by device number G-01: {byDeviceNo.Name}");
 
             var storedRecord = await services.GetRequiredService<IRepository<StructureRecord, Guid>>().GetAsync(record.Id);
-            Console.WriteLine($"Record: point {storedRecord.NodeId == nodes[0].Id} at {storedRecord.RecordTime:HH:mm}, " +
+            Console.WriteLine($"Record of {nodes.Single(n => n.Id == storedRecord.NodeId).Code} at {storedRecord.RecordTime:HH:mm}: " +
                 string.Join(", ", storedRecord.ExtraProperties.Select(p => $"{p.Key} = {p.Value}")));
             var storedAlarm = await services.GetRequiredService<IRepository<StructureAlarmRecord, Guid>>().GetAsync(alarm.Id);
             Console.WriteLine($"Alarm: De {storedAlarm.De}, Dn {storedAlarm.Dn}, Du {storedAlarm.Du} over {storedAlarm.AlarmValue}");
