@@ -1,4 +1,3 @@
-using Volo.Abp.Data;
 using Volo.Abp.Domain;
 using Volo.Abp.Modularity;
 

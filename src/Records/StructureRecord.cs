@@ -1,6 +1,5 @@
 using Zalvotia.Ics.Structure.Infos;
 using System;
-using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using Volo.Abp.Auditing;
 using Volo.Abp.Data;
